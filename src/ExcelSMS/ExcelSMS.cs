@@ -329,6 +329,7 @@ namespace ExcelSMS
                 { 
                     buffer.Append(Encoding.UTF8.GetString(readBuffer, 0, readSize)); 
                 } 
+                response.Close();
             }
             catch (Exception) 
             { 
@@ -343,6 +344,7 @@ namespace ExcelSMS
         private static SmsResponse SendSms(string numbers, string message, string senderId, int flash, int dcs, int routeId, bool isScheduled, DateTime scheduleDate, int gateway)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(endPoint+"/mt");
+            request.Proxy = ProxyInfo.GetProxy();
             request.Method = "POST";
             request.ContentType = "application/json";
 
