@@ -74,7 +74,14 @@ class ExcelHost : Form, IServiceProvider, Excel.Application, Excel.Worksheet
     }
 
     object Excel.Application.ActiveSheet { get { return this; } }
-    Excel.Range Excel.Worksheet.UsedRange { get { return new SheetRange(grid, 0, 0); } }
+    Excel.Range Excel.Worksheet.UsedRange
+    {
+        get
+        {
+            grid.EndEdit();
+            return new SheetRange(grid, 0, 0);
+        }
+    }
     Excel.Range Excel.Worksheet.Cells { get { return new SheetRange(grid, 0, 0); } }
 
     // The whole used range (row and column 0) or one cell; Rows.Count is the last row that holds
@@ -89,7 +96,6 @@ class ExcelHost : Form, IServiceProvider, Excel.Application, Excel.Worksheet
             this.grid = grid;
             this.row = row;
             this.column = column;
-            grid.EndEdit();
         }
 
         public Excel.Range Rows { get { return this; } }
