@@ -82,8 +82,7 @@ public class SmsGateway
         object answer;
         try
         {
-            lock (sent)
-                answer = Answer(url.AbsolutePath, HttpUtility.ParseQueryString(url.Query), Encoding.UTF8.GetString(body));
+            answer = Answer(url.AbsolutePath, HttpUtility.ParseQueryString(url.Query), Encoding.UTF8.GetString(body));
         }
         catch (Exception ex)
         {
