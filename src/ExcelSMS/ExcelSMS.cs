@@ -191,7 +191,7 @@ namespace ExcelSMS
     #region Server
     class Server
     {
-        static string endPoint = "http://smslogin.sms-gateway.example/RestAPI/MT.svc";
+        static string endPoint = "https://smslogin.sms-gateway.example/RestAPI/MT.svc";
                        
         public Server() 
         { 

@@ -1,6 +1,9 @@
-// Stand-in for the SMS gateway (http://smslogin.sms-gateway.example/RestAPI/MT.svc): a small HTTP
-// server on 127.0.0.1 that the add-in reaches through its proxy setting, so it answers the
-// absolute-URL requests that a proxy receives. It keeps one account, given on the command line:
+// Stand-in for the SMS gateway (https://smslogin.sms-gateway.example/RestAPI/MT.svc): a small HTTPS
+// server on 127.0.0.1 that the add-in reaches through its proxy setting, so it takes the CONNECT
+// that a proxy receives and then serves TLS with gateway.pfx, the certificate for the gateway's
+// host name that the build makes and adds to Mono's trust store (SmsGateway.csproj). A request
+// that is not tunnelled, and so not encrypted, is refused. It keeps one account, given on the
+// command line:
 //   mono SmsGateway.exe PORT USER PASSWORD PROMOTIONAL_BALANCE TRANSACTIONAL_BALANCE SENDERIDS ROUTES
 // (SENDERIDS and ROUTES comma-separated; route ids are 1, 2, ... in that order). /mt checks the
 // login, sender ID, route and balance, records each message and lowers the channel's balance by
@@ -9,9 +12,12 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Web;
@@ -25,6 +31,7 @@ public class SmsGateway
     private readonly List<KeyValuePair<DateTime, string>> sent = new List<KeyValuePair<DateTime, string>>();
     private readonly JavaScriptSerializer json = new JavaScriptSerializer();
     private readonly TcpListener listener;
+    private readonly X509Certificate2 certificate = new X509Certificate2(Path.Combine(Path.GetDirectoryName(typeof(SmsGateway).Assembly.Location), "gateway.pfx"), "");
 
     public SmsGateway(string[] args)
     {
@@ -56,11 +63,20 @@ public class SmsGateway
         {
             using (TcpClient client = listener.AcceptTcpClient())
             using (NetworkStream stream = client.GetStream())
-                Serve(stream);
+            {
+                try
+                {
+                    Serve(stream, false);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex.Message);
+                }
+            }
         }
     }
 
-    private void Serve(NetworkStream stream)
+    private void Serve(Stream stream, bool encrypted)
     {
         StringBuilder head = new StringBuilder();
         while (!head.ToString().EndsWith("\r\n\r\n"))
@@ -71,6 +87,16 @@ public class SmsGateway
             head.Append((char)b);
         }
         string[] lines = head.ToString().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+        if (lines[0].StartsWith("CONNECT "))
+        {
+            Write(stream, "HTTP/1.1 200 Connection established\r\n\r\n");
+            using (SslStream tls = new SslStream(stream))
+            {
+                tls.AuthenticateAsServer(certificate);
+                Serve(tls, true);
+            }
+            return;
+        }
         string lengthHeader = lines.FirstOrDefault(l => l.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase));
         byte[] body = new byte[lengthHeader == null ? 0 : int.Parse(lengthHeader.Substring(15).Trim())];
         if (lines.Any(l => l.StartsWith("Expect: 100-continue", StringComparison.OrdinalIgnoreCase)))
@@ -82,7 +108,7 @@ public class SmsGateway
         object answer;
         try
         {
-            answer = Answer(url.AbsolutePath, HttpUtility.ParseQueryString(url.Query), Encoding.UTF8.GetString(body));
+            answer = !encrypted ? Error(403, "HTTPS required") : Answer(url.AbsolutePath, HttpUtility.ParseQueryString(url.Query), Encoding.UTF8.GetString(body));
         }
         catch (Exception ex)
         {
@@ -93,7 +119,7 @@ public class SmsGateway
         stream.Write(data, 0, data.Length);
     }
 
-    private static void Write(NetworkStream stream, string text)
+    private static void Write(Stream stream, string text)
     {
         byte[] data = Encoding.ASCII.GetBytes(text);
         stream.Write(data, 0, data.Length);
