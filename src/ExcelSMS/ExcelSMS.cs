@@ -82,15 +82,15 @@ namespace ExcelSMS
         {
         }
 
-        public static WebProxy GetProxy()
+        public static IWebProxy GetProxy()
         {
-            WebProxy webProxydefault;
+            IWebProxy webProxydefault;
 
             try
             {
                 if (ExcelAddIn1.Properties.Settings.Default.ConnectionType == 0)
                 {
-                    webProxydefault = (WebProxy)WebRequest.GetSystemWebProxy();
+                    webProxydefault = WebRequest.GetSystemWebProxy();
                 }
 
                 else if (ExcelAddIn1.Properties.Settings.Default.ConnectionType != 1)
@@ -104,7 +104,7 @@ namespace ExcelSMS
                 }
 
                 else
-                    webProxydefault = (WebProxy)WebRequest.GetSystemWebProxy();
+                    webProxydefault = WebRequest.GetSystemWebProxy();
                 
             }
             catch (Exception)

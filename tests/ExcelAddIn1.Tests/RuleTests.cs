@@ -85,14 +85,15 @@ public class RuleTests
         Settings.Default.ProxyPort = 3128;
         Settings.Default.ProxyUserName = "proxyuser";
         Settings.Default.ConnectionType = 2;
-        WebProxy proxy = ProxyInfo.GetProxy();
-        Assert.Equal(new Uri("http://127.0.0.1:3128/"), proxy.Address);
+        Uri gateway = new Uri("https://smslogin.sms-gateway.example/");
+        IWebProxy proxy = ProxyInfo.GetProxy();
+        Assert.Equal(new Uri("http://127.0.0.1:3128/"), proxy.GetProxy(gateway));
         Assert.Equal("proxyuser", ((NetworkCredential)proxy.Credentials).UserName);
 
         Settings.Default.ConnectionType = 0;
-        Assert.NotEqual(proxy.Address, ProxyInfo.GetProxy().Address);
+        Assert.NotEqual(proxy.GetProxy(gateway), ProxyInfo.GetProxy().GetProxy(gateway));
         Settings.Default.ConnectionType = 1;
-        Assert.NotEqual(proxy.Address, ProxyInfo.GetProxy().Address);
+        Assert.NotEqual(proxy.GetProxy(gateway), ProxyInfo.GetProxy().GetProxy(gateway));
     }
 
     [Fact]
