@@ -43,14 +43,9 @@ public class JobTests
         Settings.Default.SMSPassword = frmCompose.password = password;
     }
 
-    [Fact]
-    public void RibbonControlsOpenTheirDialogs()
+    // Runs the action, closing each dialog that it opens once the dialog is idle; gives their titles.
+    internal static List<string> CloseDialogsWhile(Action action)
     {
-        UseGateway();
-        ThisAddIn addIn = new ThisAddIn(new ApplicationFactory(), new ServiceContainerStub());
-        RibbonBase ribbon = addIn.Load().Single();
-        Assert.Same(Globals.Ribbons.Ribbon1, ribbon);
-
         HashSet<Form> seen = new HashSet<Form>();
         List<string> opened = new List<string>();
         EventHandler closeDialogs = (s, e) =>
@@ -65,16 +60,31 @@ public class JobTests
         Application.Idle += closeDialogs;
         try
         {
-            foreach (RibbonButton control in Globals.Ribbons.Ribbon1.group1.Items.Concat(Globals.Ribbons.Ribbon1.menu1.Items).OfType<RibbonButton>())
-            {
-                control.PerformClick();
-                Application.DoEvents();
-            }
+            action();
         }
         finally
         {
             Application.Idle -= closeDialogs;
         }
+        return opened;
+    }
+
+    [Fact]
+    public void RibbonControlsOpenTheirDialogs()
+    {
+        UseGateway();
+        ThisAddIn addIn = new ThisAddIn(new ApplicationFactory(), new ServiceContainerStub());
+        RibbonBase ribbon = addIn.Load().Single();
+        Assert.Same(Globals.Ribbons.Ribbon1, ribbon);
+
+        List<string> opened = CloseDialogsWhile(() =>
+        {
+            foreach (RibbonButton control in Globals.Ribbons.Ribbon1.group1.Items.Concat(Globals.Ribbons.Ribbon1.menu1.Items).OfType<RibbonButton>())
+            {
+                control.PerformClick();
+                Application.DoEvents();
+            }
+        });
         Assert.Equal(new[] { "Send SMS", "Sent Report", "Check Balance", "Settings", "Send SMS", "Sent Report", "Check Balance", "Settings" }, opened);
     }
 

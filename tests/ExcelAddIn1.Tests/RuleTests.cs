@@ -104,16 +104,18 @@ public class RuleTests
     }
 
     [Fact]
-    public void SettingsOKWithAPortThatIsNotANumberKeepsTheDialogOpenAndSavesNothing()
+    public void SettingsOKWithAPortThatIsNotANumberSaysSoKeepsTheDialogOpenAndChangesNothing()
     {
         Settings.Default.RememberPassword = false;
         Settings.Default.Save();
         frmSettings form = new frmSettings();
         ((CheckBox)form.Controls.Find("chkRemember", true)[0]).Checked = true;
         ((TextBox)form.Controls.Find("txtProxyPort", true)[0]).Text = "31a";
-        typeof(frmSettings).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        var messages = JobTests.CloseDialogsWhile(() => typeof(frmSettings).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }));
 
+        Assert.Single(messages);
         Assert.Equal(DialogResult.None, form.DialogResult);
+        Assert.False(Settings.Default.RememberPassword);
         Settings.Default.Reload();
         Assert.False(Settings.Default.RememberPassword);
     }

@@ -54,14 +54,15 @@ namespace ExcelAddIn1.Forms
         }
 
         /// <summary>
-        /// Any exception here is swallowed. A port that is empty or not a valid Int32 makes
-        /// Convert.ToInt32 throw, so DialogResult stays unset, the dialog stays open and Save is
-        /// never reached. Settings already assigned above stay changed in memory only.
+        /// The port is read first: one that is empty or not a valid Int32 makes Convert.ToInt32
+        /// throw before any setting is changed, the message is shown, DialogResult stays unset and
+        /// the dialog stays open.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
             try
             {
+                int proxyPort = Convert.ToInt32(this.txtProxyPort.Text);
                 // The compose form gets the typed login for this session whether or not it is
                 // remembered.
                 ExcelAddIn1.Forms.frmCompose.profileID = this.txtProfileID.Text;
@@ -81,7 +82,7 @@ namespace ExcelAddIn1.Forms
                 }
 
                 ExcelAddIn1.Properties.Settings.Default.RememberPassword = this.chkRemember.Checked;
-                ExcelAddIn1.Properties.Settings.Default.ProxyPort = Convert.ToInt32(this.txtProxyPort.Text);
+                ExcelAddIn1.Properties.Settings.Default.ProxyPort = proxyPort;
                 ExcelAddIn1.Properties.Settings.Default.ProxyAddress = this.txtProxyAddress.Text;
                 ExcelAddIn1.Properties.Settings.Default.ProxyUserName = this.txtProxyUserName.Text;
                 ExcelAddIn1.Properties.Settings.Default.ProxyPassword = this.txtProxyPassword.Text;
@@ -95,8 +96,9 @@ namespace ExcelAddIn1.Forms
                 // stored.
                 base.DialogResult = DialogResult.OK;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
         }
