@@ -26,30 +26,35 @@ namespace ExcelAddIn1
         {
             Forms.frmCompose frm = new Forms.frmCompose();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void mnuSendSms_Click(object sender, RibbonControlEventArgs e)
         {
             Forms.frmCompose frm = new Forms.frmCompose();
             frm.ShowDialog();
+            frm.Dispose();
         }
         
         private void mnuSentReport_Click(object sender, RibbonControlEventArgs e)
         {
             Forms.frmSentReport frm = new Forms.frmSentReport();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void mnuCheckBalance_Click(object sender, RibbonControlEventArgs e)
         {
             Forms.frmBalance frm = new Forms.frmBalance();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void mnuSettings_Click(object sender, RibbonControlEventArgs e)
         {
             Forms.frmSettings frm = new Forms.frmSettings();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void btnSendSms_Click_1(object sender, RibbonControlEventArgs e)
@@ -62,18 +67,21 @@ namespace ExcelAddIn1
         {
             Forms.frmBalance frm = new Forms.frmBalance();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void btnSettings_Click(object sender, RibbonControlEventArgs e)
         {
             Forms.frmSettings frm = new Forms.frmSettings();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void btnSentReport_Click(object sender, RibbonControlEventArgs e)
         {
             Forms.frmSentReport frm = new Forms.frmSentReport();
             frm.ShowDialog();
+            frm.Dispose();
         }
     }
 

@@ -81,6 +81,7 @@ namespace ExcelAddIn1.Forms
             {
                 this.txtMessage.Text = frm.strTemplate;
             }
+            frm.Dispose();
         }
 
         private void btnSend_Click(object sender, EventArgs e)

@@ -27,6 +27,7 @@ namespace ExcelAddIn1.Forms
                     listView1.Items.Add(frm.strTemplate);
                 }
             }
+            frm.Dispose();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -71,6 +72,7 @@ namespace ExcelAddIn1.Forms
                     listView1.SelectedItems[0].Remove();
                     listView1.Items.Add(frm.strTemplate);
                 }
+                frm.Dispose();
             }
         }
 
