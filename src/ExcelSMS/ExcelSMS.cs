@@ -455,7 +455,7 @@ namespace ExcelSMS
             message=sendMessage;
         }
 
-        public string ToString()
+        public override string ToString()
         {
             return number + " " + message;
         }
