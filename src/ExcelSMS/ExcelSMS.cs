@@ -331,9 +331,9 @@ namespace ExcelSMS
                 } 
                 response.Close();
             }
-            catch (Exception) 
+            catch (Exception ex) 
             { 
-                buffer = new StringBuilder("No internet connection found"); 
+                throw new WebException("No internet connection found: " + ex.Message, ex); 
             }
 
             return buffer.ToString();
