@@ -324,10 +324,12 @@ namespace ExcelSMS
 
                 int readSize;
                 byte[] readBuffer = new byte[bufferSize]; 
+                Decoder decoder = Encoding.UTF8.GetDecoder();
+                char[] readChars = new char[Encoding.UTF8.GetMaxCharCount(bufferSize)];
                 buffer = new StringBuilder(bufferSize); 
                 while ((readSize = input.Read(readBuffer, 0, readBuffer.Length)) != 0) 
                 { 
-                    buffer.Append(Encoding.UTF8.GetString(readBuffer, 0, readSize)); 
+                    buffer.Append(readChars, 0, decoder.GetChars(readBuffer, 0, readSize, readChars, 0)); 
                 } 
                 response.Close();
             }
