@@ -364,7 +364,7 @@ namespace ExcelSMS
             };
             if (isScheduled)
             {
-                sms.Account.SchedTime = scheduleDate.ToString("MM/dd/yyyy hh:mm tt");
+                sms.Account.SchedTime = scheduleDate.ToString("MM/dd/yyyy hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
             }
 
             sms.Messages = new List<Message>();

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using ExcelAddIn1;
 using ExcelAddIn1.Forms;
@@ -95,7 +96,18 @@ public class JobTests
         int before = int.Parse(Server.CheckBalance(1));
         Assert.Equal("0", Server.SendSMSOne("919800000001", "Hello", "ACMEIN", 0, 0, 1, false, DateTime.Now, 1).ErrorCode);
         Assert.Equal("0", Server.SendSMSGroup("919800000002,919800000003", "Hello all", "TESTIN", 1, 8, 2, false, DateTime.Now, 1).ErrorCode);
-        Assert.Equal((before - 3).ToString(), Server.CheckBalance(1));
+        // A schedule time keeps its form whatever the user's regional settings (India's use dashes).
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("en-IN");
+        try
+        {
+            Assert.Equal("0", Server.SendSMSOne("919800000004", "Later", "ACMEIN", 0, 0, 1, true, DateTime.Now.AddDays(1), 1).ErrorCode);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
+        Assert.Equal((before - 4).ToString(), Server.CheckBalance(1));
     }
 
     [Fact]
