@@ -198,24 +198,24 @@ namespace ExcelSMS
         }
 
         #region CheckBalance
-        public static string CheckBalance(int gatwayId)
+        public static string CheckBalance(int gatewayId)
         {   
-            string balnce=URLCall((endPoint + "/balance?user=" + EncodeURLString(ExcelAddIn1.Forms.frmCompose.profileID) + "&password=" + EncodeURLString(ExcelAddIn1.Forms.frmCompose.password) + "&gwid=" + gatwayId + ""));
+            string resource=URLCall((endPoint + "/balance?user=" + EncodeURLString(ExcelAddIn1.Forms.frmCompose.profileID) + "&password=" + EncodeURLString(ExcelAddIn1.Forms.frmCompose.password) + "&gwid=" + gatewayId + ""));
 
             JavaScriptSerializer json_serializer = new JavaScriptSerializer();
-            BalanceResponse response = json_serializer.Deserialize<BalanceResponse>(balnce);
+            BalanceResponse response = json_serializer.Deserialize<BalanceResponse>(resource);
 
-            string _balanec = "";
+            string balance = "";
             if (Convert.ToInt32(response.ErrorCode) > 0)
             {
-                _balanec = response.ErrorMessage;
+                balance = response.ErrorMessage;
             }
             else
             {
-                _balanec = response.Balance;
+                balance = response.Balance;
             }
 
-            return _balanec;
+            return balance;
         }
         #endregion
 
