@@ -139,25 +139,25 @@ namespace ExcelSMS
             report = report.Replace("\n", "");
 
             //split each row using <br> tags
-            foreach (string rows in report.Split(new string[] { "<br>" }, StringSplitOptions.None))
+            foreach (string row in report.Split(new string[] { "<br>" }, StringSplitOptions.None))
             {
                 DataRow dr;
 
-                int countRow = 0;
-                foreach (char theChar in rows)
+                int commaCount = 0;
+                foreach (char theChar in row)
                 {
                     if (theChar == ',') // count number of columns
                     {
-                        countRow++;
+                        commaCount++;
                     }
                 }
 
                 string[] fields = new string[5];
-                if (countRow >= 4)
+                if (commaCount >= 4)
                 {
-                    if (countRow != 4) // if more parameters found
+                    if (commaCount != 4) // if more parameters found
                     {
-                        string[] columns = rows.Split(',');
+                        string[] columns = row.Split(',');
 
                         fields[0] = columns[0];
                         fields[1] = columns[1];
@@ -168,7 +168,7 @@ namespace ExcelSMS
 
                     else // only 5 columns found
                     {
-                        string[] columns = rows.Split(',');
+                        string[] columns = row.Split(',');
                         fields = columns;
                     }
 
