@@ -61,8 +61,7 @@ namespace ExcelSMS
                 dsSet.ReadXml(XMLSR);
                 XMLSR.Close();
                 
-                DataTable dtbl = new DataTable();
-                dtbl = dsSet.Tables[0].Copy();
+                DataTable dtbl = dsSet.Tables[0].Copy();
 
                 
                 return dtbl;
@@ -390,7 +389,7 @@ namespace ExcelSMS
             using (var streamReader = new StreamReader(request.GetResponse().GetResponseStream()))
             {
                 string result = streamReader.ReadToEnd();
-                return (SmsResponse)json_serializer.Deserialize(result, typeof(SmsResponse));
+                return json_serializer.Deserialize<SmsResponse>(result);
             }
         }
         #endregion
